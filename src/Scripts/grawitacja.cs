@@ -21,8 +21,7 @@ public class grawitacja : MonoBehaviour {
 	
 	public virtual void FixedUpdate()
 	{		
-		bool k = true;
-		if(transform.position.y > 0 && dotyk != k)
+		if(transform.position.y > 0 && !dotyk)
 		transform.Translate(Vector3.down * Time.deltaTime * fallSpeed);
 	}
 	

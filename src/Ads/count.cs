@@ -3,15 +3,15 @@ using UnityEngine;
 [System.Serializable]
 public class count : MonoBehaviour {
 
-	int f;
+	int adsShown;
 	public GameObject prefabFull;
 	public  GameObject prefabBanner;
 
 	public virtual void Start () {
-		f = PlayerPrefs.GetInt("Count");
-		f++;
-		PlayerPrefs.SetInt("Count",f);
-		if(f>5)
+		adsShown = PlayerPrefs.GetInt("Count");
+		adsShown++;
+		PlayerPrefs.SetInt("Count",adsShown);
+		if(adsShown>5)
 		{
 			Instantiate(prefabFull , transform.position , Quaternion.identity);
 			PlayerPrefs.SetInt("Count",0);

@@ -25,8 +25,7 @@ public static class Program {
 			GUIText score = GameObject.Find("score").GetComponent<GUIText>();
 			System.Console.WriteLine("round " + round + ": " + score.text + ", " + GameObject.Find("best").GetComponent<GUIText>().text
 				+ ", font size " + score.fontSize + ", music " + (GameObject.Find("music").GetComponent<AudioSource>().isPlaying ? "playing" : "silent")
-				+ ", ad: " + (GameObject.Find("banner") != null ? "banner" : GameObject.Find("full screen ad") != null ? "full screen ad" : "none")
-				+ ", extra: " + (GameObject.Find("extra") != null ? "yes" : "no"));
+				+ ", ad: " + (GameObject.Find("banner") != null ? "banner" : GameObject.Find("full screen ad") != null ? "full screen ad" : "none"));
 			GameObject.Find("game over").SendMessage("OnMouseDown");
 		}
 	}
@@ -44,10 +43,10 @@ public static class Program {
 		grawitacja gravity = player.AddComponent<grawitacja>();
 		gravity.prefab = Prefab("game over");
 		gravity.prefab.AddComponent<start>();
-		count ads = gravity.prefab.AddComponent<count>();
+		gravity.prefab1 = Prefab("ads");
+		count ads = gravity.prefab1.AddComponent<count>();
 		ads.prefabBanner = Prefab("banner");
 		ads.prefabFull = Prefab("full screen ad");
-		gravity.prefab1 = Prefab("extra");
 		new GameObject("touch").AddComponent<DragJump>().target = player;
 		GameObject spawner = new GameObject("factory");
 		spawner.transform.position = new Vector3(6, 1, 0);

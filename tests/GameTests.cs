@@ -34,8 +34,10 @@ public class GameTests {
 		Scene.Frame();
 	}
 
+	// A round that ends with the ads prefab.
 	static void Round (int points) {
 		Play();
+		Find("player").GetComponent<grawitacja>().extraSpawnRoll = 0;
 		for (int i = 0; i < points; i++)
 			Hit(Factory.prefab);
 		Hit(Factory.enemy1);
@@ -127,7 +129,7 @@ public class GameTests {
 			Hit(Factory.enemy2);
 			Assert.Null(Find("player"));
 			Assert.NotNull(Find("game over"));
-			Assert.Equal(roll == 0, Find("extra") != null);
+			Assert.Equal(roll == 0, Find("ads") != null);
 		}
 	}
 
@@ -164,7 +166,7 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void SixthGameOverShowsTheFullScreenAd () {
+	public void SixthAdIsTheFullScreenAd () {
 		for (int round = 1; round <= 12; round++)
 		{
 			Round(0);

@@ -56,7 +56,7 @@ public class GameTests {
 	[Fact]
 	public void PlayerFallsWhileAboveZeroAndUntouched () {
 		Play();
-		Assert.Equal(1 - 0.02, Y("player"), 4);
+		Assert.Equal(1 - Time.deltaTime, Y("player"), 4);
 		Find("player").transform.position = new Vector3(0, 0, 0);
 		Scene.Frame();
 		Assert.Equal(0, Y("player"));
@@ -78,7 +78,7 @@ public class GameTests {
 		Assert.Equal(2, Y("player"));
 		Find("touch").SendMessage("OnMouseUp");
 		Scene.Frame();
-		Assert.Equal(2 - 0.02, Y("player"), 4);
+		Assert.Equal(2 - Time.deltaTime, Y("player"), 4);
 		new GameObject("no target").AddComponent<DragJump>().OnMouseDrag();
 		Assert.False(grawitacja.dotyk);
 	}
@@ -100,7 +100,7 @@ public class GameTests {
 		Assert.All(enemies, e => Assert.Contains(e.name, new[] { "enemy1", "enemy2", "enemy3" }));
 		while (points.Count() == 1)
 			Scene.Frame();
-		Assert.Equal(first + 1, Time.time, 0.03);
+		Assert.Equal(first + Factory.framerate, Time.time, 0.03);
 	}
 
 	[Fact]
@@ -108,7 +108,7 @@ public class GameTests {
 		Play();
 		GameObject enemy = Object.Instantiate(Factory.enemy1, new Vector3(3, 2, 0), Quaternion.identity);
 		Scene.Frame();
-		Assert.Equal(3 - 1.5 * 0.02, enemy.transform.position.x, 4);
+		Assert.Equal(3 - 1.5 * Time.deltaTime, enemy.transform.position.x, 4);
 		Assert.Equal(2, enemy.transform.position.y);
 	}
 
